@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+
+namespace VelriTra
+{
+	/// <summary>
+	/// Requests the current status of the measurement module.
+	/// </summary>
+	public class ASECsp_StatusRequest : GenericEventMessageObject
+	{
+
+		#region Object Lifetime
+		public ASECsp_StatusRequest() : base( 777 ) { }
+		#endregion
+
+	}
+}

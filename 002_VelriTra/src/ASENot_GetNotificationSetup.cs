@@ -1,0 +1,9 @@
+namespace VelriTra
+{
+    public class ASENot_GetNotificationSetup : GenericEventMessageObject
+    {
+        public ASENot_GetNotificationSetup() : base(386)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VelriTra
+{
+    public class ASEPlc_BodyMovingOutOfCell : GenericEventMessageObject
+    {
+        public ASEPlc_BodyMovingOutOfCell() : base(515) {}
+    }
+}

@@ -1,0 +1,7 @@
+namespace VelriTra
+{
+    public class ASEPlc_GetTeachList : GenericEventMessageObject
+    {
+        public ASEPlc_GetTeachList() : base(516) {}
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace VelriTra
+{
+   [Serializable]
+    public class ASESys_ConnectionTableRequest:GenericEventMessageObject 
+    {
+      
+      public ASESys_ConnectionTableRequest() : base(5, "") {}
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using VelriTra;
+
+namespace VelriTra
+{
+   [Serializable]
+    public class ASESys_ConnectionTableResponse :GenericEventMessageObject 
+    {
+      private ASConnectionEntryCollection prvConnections=new ASConnectionEntryCollection ();
+      
+      public ASESys_ConnectionTableResponse () : base (6, "") {}
+
+      public ASConnectionEntryCollection Connections {
+         get {
+            return prvConnections;
+         }
+         set {
+            prvConnections=value;
+            if (prvConnections==null) prvConnections=new ASConnectionEntryCollection ();
+         }
+      }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace VelriTra {
+   [Serializable]
+   public class ASPLCPortRecordCollection : XMLAwareEventCollection<ASPLCPortRecord> {
+   }
+
+
+}

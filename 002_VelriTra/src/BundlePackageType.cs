@@ -1,0 +1,8 @@
+namespace VelriTra
+{
+    public enum BundlePackageType
+    {
+        Regular = 0,
+        System = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelriTra
+{
+    /// <summary>
+    /// Bundle setup information collection class
+    /// </summary>
+    public class BundleSetupInformationCollection : XMLAwareEventCollection<BundleSetupInformation>
+    {
+    }
+}

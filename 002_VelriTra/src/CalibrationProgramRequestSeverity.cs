@@ -1,0 +1,8 @@
+namespace VelriTra
+{
+    public enum CalibrationProgramRequestSeverity
+    {
+        Mandatory = 0,
+        Optional = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace VelriTra
+{
+    public enum FinalMeasurementStatusType
+    {
+        SuccessfullyMeasured = 0,
+        FailedToMeasure = 1,
+    }
+}
