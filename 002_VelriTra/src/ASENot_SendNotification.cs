@@ -52,7 +52,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("NotificationID", node))
                 {
-                    this.NotificationID = (string)XMLFieldConversions.ConvertFromXML (node, this.NotificationID.GetType (), out ResultIsInvalid);
+                    this.NotificationID = (string)XMLFieldConversions.ConvertFromXML (node, this.NotificationID.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -60,7 +60,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Message", node))
                 {
-                    this.Message = (string)XMLFieldConversions.ConvertFromXML (node, this.Message.GetType (), out ResultIsInvalid);
+                    this.Message = (string)XMLFieldConversions.ConvertFromXML (node, this.Message.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

@@ -148,7 +148,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("Id", node))
                 {
-                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), out ResultIsInvalid);
+                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -157,7 +157,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Type", node))
                 {
-                    this.Type = (NotificationType)XMLFieldConversions.ConvertFromXML (node, this.Type.GetType (), out ResultIsInvalid);
+                    this.Type = (NotificationType)XMLFieldConversions.ConvertFromXML (node, this.Type.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -165,7 +165,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Display", node))
                 {
-                    this.Display = (string)XMLFieldConversions.ConvertFromXML (node, this.Display.GetType (), out ResultIsInvalid);
+                    this.Display = (string)XMLFieldConversions.ConvertFromXML (node, this.Display.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -173,7 +173,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Active", node))
                 {
-                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), out ResultIsInvalid);
+                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -181,7 +181,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("OwnerId", node))
                 {
-                    this.OwnerId = (Guid)XMLFieldConversions.ConvertFromXML (node, this.OwnerId.GetType (), out ResultIsInvalid);
+                    this.OwnerId = (Guid)XMLFieldConversions.ConvertFromXML (node, this.OwnerId.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

@@ -126,7 +126,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("Id", node))
                 {
-                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), out ResultIsInvalid);
+                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -135,7 +135,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Type", node))
                 {
-                    this.Type = (NotificationType)XMLFieldConversions.ConvertFromXML (node, this.Type.GetType (), out ResultIsInvalid);
+                    this.Type = (NotificationType)XMLFieldConversions.ConvertFromXML (node, this.Type.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -143,7 +143,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Name", node))
                 {
-                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), out ResultIsInvalid);
+                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -152,7 +152,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Active", node))
                 {
-                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), out ResultIsInvalid);
+                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

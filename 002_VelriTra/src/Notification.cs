@@ -187,7 +187,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("Id", node))
                 {
-                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), out ResultIsInvalid);
+                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -196,7 +196,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Name", node))
                 {
-                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), out ResultIsInvalid);
+                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -204,7 +204,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Description", node))
                 {
-                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, this.Description.GetType (), out ResultIsInvalid);
+                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, this.Description.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -212,7 +212,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Predefined", node))
                 {
-                    this.Predefined = (bool)XMLFieldConversions.ConvertFromXML (node, this.Predefined.GetType (), out ResultIsInvalid);
+                    this.Predefined = (bool)XMLFieldConversions.ConvertFromXML (node, this.Predefined.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -223,7 +223,7 @@ namespace VelriTra
                     // The requested type is the runtime type of the current collection. The result
                     // goes through the Destination setter, so a null result clears the existing
                     // collection instead of storing null.
-                    this.Destination = (DestinationCollection)XMLFieldConversions.ConvertFromXML (node, this.Destination.GetType (), out ResultIsInvalid);
+                    this.Destination = (DestinationCollection)XMLFieldConversions.ConvertFromXML (node, this.Destination.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -232,7 +232,7 @@ namespace VelriTra
                 if (XMLFieldConversions.IsCorrectNode ("Groups", node))
                 {
                     // As with Destination, a null result empties the current group collection.
-                    this.Groups = (NotificationGroupCollection)XMLFieldConversions.ConvertFromXML (node, this.Groups.GetType (), out ResultIsInvalid);
+                    this.Groups = (NotificationGroupCollection)XMLFieldConversions.ConvertFromXML (node, this.Groups.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

@@ -150,7 +150,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("Id", node))
                 {
-                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), out ResultIsInvalid);
+                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -158,7 +158,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("GroupName", node))
                 {
-                    this.GroupName = (string)XMLFieldConversions.ConvertFromXML (node, this.GroupName.GetType (), out ResultIsInvalid);
+                    this.GroupName = (string)XMLFieldConversions.ConvertFromXML (node, this.GroupName.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -166,7 +166,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Description", node))
                 {
-                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, this.Description.GetType (), out ResultIsInvalid);
+                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, this.Description.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -177,7 +177,7 @@ namespace VelriTra
                 {
                     // A null conversion result reaches the setter and empties the existing
                     // collection.
-                    this.Destination = (DestinationCollection)XMLFieldConversions.ConvertFromXML (node, this.Destination.GetType (), out ResultIsInvalid);
+                    this.Destination = (DestinationCollection)XMLFieldConversions.ConvertFromXML (node, this.Destination.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -186,7 +186,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Active", node))
                 {
-                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), out ResultIsInvalid);
+                    this.Active = (bool)XMLFieldConversions.ConvertFromXML (node, this.Active.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

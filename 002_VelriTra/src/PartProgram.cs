@@ -90,7 +90,7 @@ namespace VelriTra
             {
                 if (XMLFieldConversions.IsCorrectNode ("Id", node))
                 {
-                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), out ResultIsInvalid);
+                    this.Id = (Guid)XMLFieldConversions.ConvertFromXML (node, this.Id.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -99,7 +99,7 @@ namespace VelriTra
 
                 if (XMLFieldConversions.IsCorrectNode ("Name", node))
                 {
-                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), out ResultIsInvalid);
+                    this.Name = (string)XMLFieldConversions.ConvertFromXML (node, this.Name.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
@@ -109,7 +109,7 @@ namespace VelriTra
                 {
                     // The target type is Int32, taken from the current value, and the result is
                     // unboxed straight to int.
-                    this.TimeToMeasure = (int)XMLFieldConversions.ConvertFromXML (node, this.TimeToMeasure.GetType (), out ResultIsInvalid);
+                    this.TimeToMeasure = (int)XMLFieldConversions.ConvertFromXML (node, this.TimeToMeasure.GetType (), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;
