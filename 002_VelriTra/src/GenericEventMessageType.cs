@@ -242,6 +242,17 @@ public class GenericEventMessageType
         EventXRef.Add(ASECsp_ClearErrors, typeof(ASECsp_ClearErrors));
         EventXRef.Add(ASECsp_GetAvailableBundleSetups, typeof(ASECsp_GetAvailableBundleSetups));
         EventXRef.Add(ASESqn_SetupToExecuteNext, typeof(ASESqn_SetupToExecuteNext));
+        EventXRef.Add(ASE_GenSensor_InitDevice, typeof(FixedSensorManager.ASE_GenSensor_InitDevice));
+        EventXRef.Add(ASE_GenSensor_CloseDevice, typeof(FixedSensorManager.ASE_GenSensor_CloseDevice));
+        EventXRef.Add(ASE_GenSensor_PrepareMeasure, typeof(FixedSensorManager.ASE_GenSensor_PrepareMeasure));
+        EventXRef.Add(ASE_GenSensor_Measure, typeof(FixedSensorManager.ASE_GenSensor_Measure));
+        EventXRef.Add(ASE_GenSensor_DeviceData, typeof(FixedSensorManager.ASE_GenSensor_DeviceData));
+        EventXRef.Add(ASETrn_CreateTransaction, typeof(ASETrn_CreateTransaction));
+        EventXRef.Add(ASETrn_CreateTransactionResponse, typeof(ASETrn_CreateTransactionResponse));
+        EventXRef.Add(ASETrn_CloseTransaction, typeof(ASETrn_CloseTransaction));
+        EventXRef.Add(ASETrn_CloseTransactionResponse, typeof(ASETrn_CloseTransactionResponse));
+        EventXRef.Add(ASETrn_TransactionClosed, typeof(ASETrn_TransactionClosed));
+        EventXRef.Add(ASETrn_UpdateDetails, typeof(ASETrn_UpdateDetails));
 
         prvIsInitialized = true;
     }
