@@ -573,6 +573,16 @@ public class XMLAwareConversions
             return value;
         }
 
+        if (type == typeof(ASDataType)) // check for a data type field, written as its DataType name
+        {
+            value = ConvertToEnum(node, typeof(ASDataType.DataType), ref err);
+            if (err == true)
+                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+            else
+                value = new ASDataType((ASDataType.DataType)value);
+            return value;
+        }
+
 #pragma warning disable S1157
         if ((type.Name.IndexOf("XMLAwareEventCollection") == 0) || (type.BaseType.Name.IndexOf("XMLAwareEventCollection") == 0)) // check for a collection field
 #pragma warning restore S1157
@@ -627,6 +637,8 @@ public class XMLAwareConversions
             return ConvertToXML(name, (System.Enum)value);
         if (value.GetType() == typeof(System.Guid))
             return ConvertToXML(name, (System.Guid)value);
+        if (value.GetType() == typeof(ASDataType))
+            return ConvertToXML(name, (System.Enum)((ASDataType)value).Type);
 
         obj = value as IXMLAware;
         if (obj != null)
