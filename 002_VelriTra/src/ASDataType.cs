@@ -156,11 +156,13 @@ namespace VelriTra
 
                 case "LONG":
                 case "SYSTEM.LONG":
+                case "SYSTEM.INT32":
                     _type = DataType.LONG;
                     break;
 
                 case "LONGARRAY":
                 case "SYSTEM.LONG[]":
+                case "SYSTEM.INT32[]":
                     _type = DataType.LONGARRAY;
                     break;
 

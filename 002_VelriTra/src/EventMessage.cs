@@ -271,7 +271,6 @@ namespace VelriTra
         i += (int)data[offset + 1] << 16;
         i += (int)data[offset + 2] << 8;
         i += (int)data[offset + 3];
-        prvMessageType = i;
         // parse object entity id - stored in bytes[4-35]
         for (j = 0; j < 32; j++)
         {
@@ -296,6 +295,8 @@ namespace VelriTra
           sb.Append(Convert.ToChar(data[offset + j + 36]));
         }
         DestinationID = sb.ToString();
+        // the message type is only taken once both ids are valid
+        prvMessageType = i;
 
         // assign extra data if provided into data buffer
         if (size > 68)

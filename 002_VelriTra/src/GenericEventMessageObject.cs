@@ -123,6 +123,7 @@ namespace VelriTra
 			catch (Exception ex)
 			{
 				XMLFieldConversions.SetXMLErrorDescription("XML Parsing Error: " + ex.Message);
+				errordesc = XMLFieldConversions.GetXMLErrorDescription();
 				return false;
 			}
 
@@ -136,6 +137,7 @@ namespace VelriTra
 			if (root.Name != GetType().Name)
 			{
 				XMLFieldConversions.SetXMLErrorDescription("Invalid root node (" + root.Name + ") defined for " + GetType().Name);
+				errordesc = XMLFieldConversions.GetXMLErrorDescription();
 				return false;
 			}
 			if (root.ChildNodes == null)

@@ -421,7 +421,7 @@ public class XMLAwareConversions
 
         try
         {
-            obj.UpdateEventFromXML(node);
+            err = !obj.UpdateEventFromXML(node);
         }
         catch
         {
