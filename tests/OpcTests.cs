@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using ClientAceStandIn;
 using Kepware.ClientAce.OpcCmn;
 using WAIASOPC;
@@ -70,6 +71,7 @@ namespace Tests
             OPCItem line = Assert.Single(server.m_RootItem.childrenList);
             Assert.Equal(new[] { "Robot1", "Running", "Program" }, line.childrenList.Select(i => i.m_Name));
             Assert.True(line.m_HasChildren);
+            Assert.Equal("UNCERTAIN", line.m_QualityStr);
             OPCItem speed = Assert.Single(line.childrenList[0].childrenList);
             Assert.True(speed.m_IsItem);
             Assert.Equal("Line1.Robot1.Speed", speed.m_ServerItemName);
@@ -137,6 +139,22 @@ namespace Tests
             Assert.True(group.CloseGroup());
             server.UpdateItemValue("Line1.Robot1.Speed", "35");
             Assert.Equal("34", speed.m_Value);
+
+            // A closed group no longer hangs on the connection's data changes.
+            WeakReference closed = CloseNewGroup(server, speed);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(closed.IsAlive);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference CloseNewGroup(OPCServer server, OPCItem item)
+        {
+            OPCUpdateGroup group = new OPCUpdateGroup(server);
+            group.AddItem(item);
+            group.SetActive();
+            group.CloseGroup();
+            return new WeakReference(group);
         }
 
         [Fact]

@@ -77,7 +77,7 @@ namespace WAIASOPC
             internal set
             {
                 if (null != this.getProperty(PropertyID.OPC_QUALITY))
-                    this.getProperty(PropertyID.OPC_QUALITY).Value = value;
+                    this.getProperty(PropertyID.OPC_QUALITY).Value = (value == OPC_Quality.GOOD) ? QualityID.OPC_QUALITY_GOOD.GetHashCode() : (value == OPC_Quality.UNCERTAIN) ? QualityID.OPC_QUALITY_UNCERTAIN.GetHashCode() : (value == OPC_Quality.BAD) ? QualityID.OPC_QUALITY_BAD.GetHashCode() : -1;
             }
         }
         public String m_QualityStr
@@ -86,7 +86,7 @@ namespace WAIASOPC
             {
                 ItemProperty ip = getProperty(PropertyID.OPC_QUALITY);
                 QualityID qual;
-                String value = ip.Value.ToString();
+                String value = (ip == null) ? "" : ip.Value.ToString();
                 String retVal = "UNKNOWN";
 
                 if (m_kepQuality == null)

@@ -147,6 +147,7 @@ namespace WAIASOPC
             int numItems = -1;
             OPCItem notUsedOPCItem = null;
 
+            m_RootItem = null;
             numItems = Browse(Branch, ref notUsedOPCItem);
 
             return numItems;
@@ -182,7 +183,7 @@ namespace WAIASOPC
                 else
                 {
                     if (null == m_RootItem)
-                        m_RootItem = new OPCItem(elem);
+                        m_RootItem = new OPCItem(new BrowseElement { Name = branch, ItemName = branch, HasChildren = true });
                     m_RootItem.AddChild(ref item);
                 }
             }

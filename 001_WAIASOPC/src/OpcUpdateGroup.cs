@@ -7,7 +7,7 @@ namespace WAIASOPC
 {
     public class OPCUpdateGroup
     {
-        private static DaServerMgt.DataChangedEventHandler callback = null;
+        private DaServerMgt.DataChangedEventHandler callback = null;
 
         private static int m_GlobalClientGroupHandleCounter = 1;
         private int m_updateRate = 0;
@@ -48,8 +48,6 @@ namespace WAIASOPC
             Boolean retVal = false;
             try
             {
-                item.m_Track = true;
-                m_ItemList.Add(item);
                 if (m_connected)
                 {
                     ItemIdentifier[] itemIDs = new ItemIdentifier[1];
@@ -58,6 +56,8 @@ namespace WAIASOPC
                     itemIDs[0].ItemName = item.m_ServerItemName;
                     m_OpcServer.m_ServConn.SubscriptionAddItems(m_ServerGroupHandle, ref itemIDs);
                 }
+                item.m_Track = true;
+                m_ItemList.Add(item);
                 retVal = true;
             }
             catch
@@ -86,10 +86,10 @@ namespace WAIASOPC
                     itemIDs[0].ClientHandle = item;
                     itemIDs[0].ItemName = item.m_ServerItemName;
                     m_OpcServer.m_ServConn.SubscriptionRemoveItems(m_ServerGroupHandle, ref itemIDs);
-                    m_ItemList.Remove(item);
-                    item.m_Track = false;
-                    retVal = true;
                 }
+                m_ItemList.Remove(item);
+                item.m_Track = false;
+                retVal = true;
             }
             catch
             {
@@ -122,6 +122,7 @@ namespace WAIASOPC
                         itemIDs[i++].ItemName = item.m_ServerItemName;
                     }
 
+                    m_OpcServer.m_ServConn.DataChanged -= callback;
                     callback = new DaServerMgt.DataChangedEventHandler(DataChanged);
                     m_OpcServer.m_ServConn.DataChanged += callback;
 
@@ -174,6 +175,7 @@ namespace WAIASOPC
                         item.m_Track = false;
                     }
                     m_OpcServer.m_ServConn.SubscriptionCancel(m_ServerGroupHandle);
+                    m_OpcServer.m_ServConn.DataChanged -= callback;
                     m_ItemList.Clear();
                     m_connected = false;
                     m_active = false;
@@ -216,7 +218,7 @@ namespace WAIASOPC
                     {
                         OPCItem itemChanged = (OPCItem)valueCBT.ClientHandle;
 
-                        String valueStr = valueCBT.Value.ToString();
+                        String valueStr = (valueCBT.Value == null) ? "" : valueCBT.Value.ToString();
 
                         itemChanged.SetValue(valueStr);
                         itemChanged.m_KepQuality = valueCBT.Quality;
