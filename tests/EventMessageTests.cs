@@ -49,6 +49,8 @@ namespace Tests
             EventMessage received = new EventMessage();
             received.ParseMessage(frame, 67, 4);
             Assert.Equal(-1, received.MessageType);
+            received.ParseMessage(frame, 82, 4); // the size counts the 4 length bytes too
+            Assert.Equal(-1, received.MessageType);
 
             frame[20] = 200; // a non-ASCII character in the entity ID
             received.ParseMessage(frame, 78, 4);

@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using VelriTra;
 using VelriTra.FixedSensorManager;
 using Xunit;
@@ -20,10 +21,17 @@ namespace Tests
         {
             ASESys_ErrorMessage copy = RoundTrip(new ASESys_ErrorMessage(GenericEventMessageErrorMessageSeverityType.Severe, "plc", 17, "Door open", "Cell door opened during a run", 3) { TransactionID = "T-1" });
 
-            Assert.Equal("PLC_2_00017", copy.ErrorCode);
+            Assert.Equal("PLC_3_00017", copy.ErrorCode);
             Assert.Equal("Cell door opened during a run", copy.LongDescription);
             Assert.Equal(3, copy.ErrorFacility);
             Assert.Equal("T-1", copy.TransactionID);
+
+            ASESys_Test test = new ASESys_Test();
+            test.Text.Add("old");
+            test.Text = new XMLAwareEventCollection<string> { "new" };
+            Assert.Equal(new[] { "new" }, test.Text);
+            test.Text = test.Text;
+            Assert.Equal(new[] { "new" }, test.Text);
         }
 
         [Fact]
@@ -69,6 +77,14 @@ namespace Tests
             Assert.Equal("Shift", readGroup.GroupName);
             Assert.False(readGroup.Active);
             Assert.Equal("Lead", Assert.Single(readGroup.Destination).Name);
+
+            // a copy of a group takes the description from the group's XML
+            group.Description = "Night shift";
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<Group>" + group.GetEventXML() + "</Group>");
+            NotificationGroup copied = new NotificationGroup(group);
+            Assert.True(copied.UpdateEventFromXML(doc.DocumentElement.FirstChild));
+            Assert.Equal("Night shift", copied.Description);
         }
 
         [Fact]
@@ -170,6 +186,14 @@ namespace Tests
             error = "";
             Assert.False(status.UpdateEventFromXml("<ASESys_Status><ErrorFacility>seven</ErrorFacility></ASESys_Status>", ref error));
             Assert.Contains("ErrorFacility", error);
+
+            error = "";
+            Assert.False(new ASESys_ErrorMessage().UpdateEventFromXml("<ASESys_ErrorMessage><Severity>Fatal</Severity></ASESys_ErrorMessage>", ref error));
+            Assert.Contains("Severity", error);
+
+            bool err = false;
+            new XMLAwareConversions().ConvertFromXML(null, typeof(int), ref err);
+            Assert.True(err);
 
             ASECfg_UpdateConfig config = new ASECfg_UpdateConfig();
             error = "";

@@ -110,6 +110,7 @@ namespace VelriTra
                     break;
 
                 case "BYTEARRAY":
+                case "BYTE ARRAY":
                 case "SYSTEM.BYTE[]":
                     _type = DataType.BYTEARRAY;
                     break;
@@ -120,6 +121,7 @@ namespace VelriTra
                     break;
 
                 case "CHARARRAY":
+                case "CHAR ARRAY":
                 case "SYSTEM.SBYTE[]":
                     _type = DataType.CHARARRAY;
                     break;
@@ -130,6 +132,7 @@ namespace VelriTra
                     break;
 
                 case "DOUBLEARRAY":
+                case "DOUBLE ARRAY":
                 case "SYSTEM.DOUBLE[]":
                     _type = DataType.DOUBLEARRAY;
                     break;
@@ -140,6 +143,7 @@ namespace VelriTra
                     break;
 
                 case "DWORDARRAY":
+                case "DWORD ARRAY":
                 case "SYSTEM.UINT32[]":
                     _type = DataType.DWORDARRAY;
                     break;
@@ -150,6 +154,7 @@ namespace VelriTra
                     break;
 
                 case "FLOATARRAY":
+                case "FLOAT ARRAY":
                 case "SYSTEM.SINGLE[]":
                     _type = DataType.FLOATARRAY;
                     break;
@@ -161,6 +166,7 @@ namespace VelriTra
                     break;
 
                 case "LONGARRAY":
+                case "LONG ARRAY":
                 case "SYSTEM.LONG[]":
                 case "SYSTEM.INT32[]":
                     _type = DataType.LONGARRAY;
@@ -177,6 +183,7 @@ namespace VelriTra
                     break;
 
                 case "SHORTARRAY":
+                case "SHORT ARRAY":
                 case "SYSTEM.INT16[]":
                     _type = DataType.SHORTARRAY;
                     break;
@@ -187,6 +194,7 @@ namespace VelriTra
                     break;
 
                 case "STRINGARRAY":
+                case "STRING ARRAY":
                 case "SYSTEM.STRING[]":
                     _type = DataType.STRINGARRAY;
                     break;
@@ -197,6 +205,7 @@ namespace VelriTra
                     break;
 
                 case "WORDARRAY":
+                case "WORD ARRAY":
                 case "SYSTEM.UINT16[]":
                     _type = DataType.WORDARRAY;
                     break;

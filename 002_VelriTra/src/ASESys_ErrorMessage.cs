@@ -135,10 +135,10 @@ public class ASESys_ErrorMessage : GenericEventMessageObject
                     rtn = rtn + "4_";
                     break;
                 case GenericEventMessageErrorMessageSeverityType.Severe:
-                    rtn = rtn + "2_";
+                    rtn = rtn + "3_";
                     break;
                 case GenericEventMessageErrorMessageSeverityType.Minor:
-                    rtn = rtn + "3_";
+                    rtn = rtn + "2_";
                     break;
                 case GenericEventMessageErrorMessageSeverityType.Informative:
                     rtn = rtn + "1_";

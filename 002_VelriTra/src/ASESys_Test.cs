@@ -17,6 +17,7 @@ namespace VelriTra {
             if (value==null) {
                prvText=new XMLAwareEventCollection<string> ();
             } else {
+               prvText=new XMLAwareEventCollection<string> ();
                for (int i=0; i<value.Count; i++) {
                   prvText.Add(value[i]);
                }
@@ -38,7 +39,7 @@ namespace VelriTra {
             node=node.NextSibling;
 
          }
-         return true;
+         return !has_error;
 
       }
 

@@ -242,6 +242,7 @@ namespace VelriTra
       prvMessageType = -1;
       prvMessageData = null;
       EntityID = "";
+      DestinationID = "";
 
       // don't process invalid data
       if (data == null)
@@ -259,8 +260,8 @@ namespace VelriTra
         {
           return;
         }
-        // fail if packet is more than specified size
-        if (data.Length < size)
+        // fail if the packet holds less than the specified size after the offset
+        if (data.Length - offset < size)
         {
           return;
         }

@@ -166,7 +166,7 @@ namespace VelriTra
                 }
                 if (XMLFieldConversions.IsCorrectNode ("Description", node))
                 {
-                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, this.Description.GetType (), ref ResultIsInvalid);
+                    this.Description = (string)XMLFieldConversions.ConvertFromXML (node, typeof (string), ref ResultIsInvalid);
                     if (ResultIsInvalid)
                     {
                         return false;

@@ -441,7 +441,7 @@ public class XMLAwareConversions
         {
             value = ConvertToBool(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -449,7 +449,7 @@ public class XMLAwareConversions
         {
             value = ConvertToByte(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -457,7 +457,7 @@ public class XMLAwareConversions
         {
             value = ConvertToChar(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -465,7 +465,7 @@ public class XMLAwareConversions
         {
             value = ConvertToDateTime(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -473,7 +473,7 @@ public class XMLAwareConversions
         {
             value = ConvertToDouble(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -481,7 +481,7 @@ public class XMLAwareConversions
         {
             value = ConvertToDecimal(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -489,15 +489,15 @@ public class XMLAwareConversions
         {
             value = ConvertToEnum(node, type, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
-            return value;
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
+            return (err == true && type.IsEnum) ? System.Activator.CreateInstance(type) : value;
         }
 
         if (type == typeof(System.Single)) // check for a float field
         {
             value = ConvertToFloat(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -505,7 +505,7 @@ public class XMLAwareConversions
         {
             value = ConvertToInt(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -513,7 +513,7 @@ public class XMLAwareConversions
         {
             value = ConvertToLong(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -521,7 +521,7 @@ public class XMLAwareConversions
         {
             value = ConvertToSByte(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -529,7 +529,7 @@ public class XMLAwareConversions
         {
             value = ConvertToShort(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -537,7 +537,7 @@ public class XMLAwareConversions
         {
             value = ConvertToString(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -545,7 +545,7 @@ public class XMLAwareConversions
         {
             value = ConvertToUInt(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -553,7 +553,7 @@ public class XMLAwareConversions
         {
             value = ConvertToULong(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -561,7 +561,7 @@ public class XMLAwareConversions
         {
             value = ConvertToUShort(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -569,7 +569,7 @@ public class XMLAwareConversions
         {
             value = ConvertToGuid(node, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 
@@ -577,7 +577,7 @@ public class XMLAwareConversions
         {
             value = ConvertToEnum(node, typeof(ASDataType.DataType), ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             else
                 value = new ASDataType((ASDataType.DataType)value);
             return value;
@@ -589,7 +589,7 @@ public class XMLAwareConversions
         {
             value = ConvertToList(node, type, ref err);
             if (err == true)
-                SetXMLErrorDescription("Unable to convert " + node.Name + " to a value type of " + type.Name + ".");
+                SetXMLErrorDescription("Unable to convert " + node?.Name + " to a value type of " + type.Name + ".");
             return value;
         }
 

@@ -87,12 +87,13 @@ namespace VelriTra
 
             // Process the node
             if (node == null) return true;
-            if (node.ChildNodes == null) return true;
-            if (node.ChildNodes.Count < 1) return true;
-            cnode = node.ChildNodes[0];
 
             // Empty the list
             this.Clear();
+
+            if (node.ChildNodes == null) return true;
+            if (node.ChildNodes.Count < 1) return true;
+            cnode = node.ChildNodes[0];
 
             // Loop through child nodes
             while (cnode != null)
