@@ -14,7 +14,7 @@ namespace VelriTra
         /// <summary>
         /// Object constructor
         /// </summary>
-        public ASBasePortSettingsEvent() : base(-1)
+        public ASBasePortSettingsEvent() : base(GenericEventMessageType.Unknown)
         {
         }
 

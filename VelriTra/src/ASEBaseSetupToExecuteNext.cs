@@ -12,7 +12,7 @@ namespace VelriTra
 		private string prvSetupID = "";
 
 		#region Object Lifetime
-		public ASEBaseSetupToExecuteNext() : base( -1 )
+		public ASEBaseSetupToExecuteNext() : base( GenericEventMessageType.Unknown )
 		{
 		}
 		public ASEBaseSetupToExecuteNext( int messageid ) : base( messageid )

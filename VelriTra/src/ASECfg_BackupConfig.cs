@@ -1,7 +1,7 @@
 namespace VelriTra {
     public class ASECfg_BackupConfig : GenericEventMessageObject {
         public ASECfg_BackupConfig()
-            : base(135) {
+            : base(GenericEventMessageType.ASECfg_BackupConfiguration) {
             Destination = "";
         }
         string prvDestination;

@@ -1,10 +1,10 @@
 namespace VelriTra {
     public class ASECfg_BackupConfigResponse : GenericEventMessageObject {
-        public ASECfg_BackupConfigResponse() : base(136) {
+        public ASECfg_BackupConfigResponse() : base(GenericEventMessageType.ASECfg_BackupConfigurationResponse) {
             Status = true;
         }
         public ASECfg_BackupConfigResponse(bool data)
-            : base(136) {
+            : base(GenericEventMessageType.ASECfg_BackupConfigurationResponse) {
             Status = data;
         }
         bool prvStatus;

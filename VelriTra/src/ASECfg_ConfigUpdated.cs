@@ -7,7 +7,7 @@ namespace VelriTra
 
   public class ASECfg_ConfigUpdated:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_ConfigUpdated():base(134) // assign proper internal event message id
+    public ASECfg_ConfigUpdated():base(GenericEventMessageType.ASECfg_ConfigurationUpdated) // assign proper internal event message id
     {
       // generated constructor
       ModuleId = string.Empty; // assign default values to all fields

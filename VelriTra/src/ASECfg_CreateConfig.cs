@@ -7,7 +7,7 @@ namespace VelriTra
 
   public class ASECfg_CreateConfig:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_CreateConfig():base(128) // assign proper internal event message id
+    public ASECfg_CreateConfig():base(GenericEventMessageType.ASECfg_CreateConfiguration) // assign proper internal event message id
     {
       // generated constructor
       ModuleId = string.Empty; // assign default values to all fields

@@ -7,11 +7,11 @@ namespace VelriTra
 
   public class ASECfg_CreateConfigResponse:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_CreateConfigResponse():base(129) // assign proper internal event message id
+    public ASECfg_CreateConfigResponse():base(GenericEventMessageType.ASECfg_CreateConfigurationResponse) // assign proper internal event message id
     {
       // generated constructor
     }
-    public ASECfg_CreateConfigResponse(bool data):base(129)
+    public ASECfg_CreateConfigResponse(bool data):base(GenericEventMessageType.ASECfg_CreateConfigurationResponse)
     {
       // automatically generated constructor
       Status=data;

@@ -7,7 +7,7 @@ namespace VelriTra
 
   public class ASECfg_GetConfig:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_GetConfig():base(132) // assign proper internal event message id
+    public ASECfg_GetConfig():base(GenericEventMessageType.ASECfg_GetConfiguration) // assign proper internal event message id
     {
       // generated constructor
       ModuleId = string.Empty; // assign default values to all fields

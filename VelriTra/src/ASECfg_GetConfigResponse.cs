@@ -7,7 +7,7 @@ namespace VelriTra
 
   public class ASECfg_GetConfigResponse:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_GetConfigResponse():base(133) // assign proper internal event message id
+    public ASECfg_GetConfigResponse():base(GenericEventMessageType.ASECfg_GetConfigurationResponse) // assign proper internal event message id
     {
       // generated constructor
       ModuleId = string.Empty; // assign default values to all fields

@@ -1,7 +1,7 @@
 /*
- * Defines a request message, built with event number 137 passed to its base, that asks for
- * configuration settings to be restored and carries a single Source string, which it writes to XML
- * and reads back.
+ * Defines a request message, built with event number ASECfg_RestoreConfiguration passed to its
+ * base, that asks for configuration settings to be restored and carries a single Source string,
+ * which it writes to XML and reads back.
  */
 using System;
 using System.Linq;
@@ -22,7 +22,7 @@ namespace VelriTra
       /// <summary>
       /// Default constructor. Sets the restore config event ID.
       /// </summary>
-      public ASECfg_RestoreConfig() : base(137)
+      public ASECfg_RestoreConfig() : base(GenericEventMessageType.ASECfg_RestoreConfiguration)
       {
          // Starting as empty rather than null lets UpdateDetailsFromXML call Source.GetType()
          // without throwing.

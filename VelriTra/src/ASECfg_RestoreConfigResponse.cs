@@ -7,11 +7,11 @@ namespace VelriTra
 
   public class ASECfg_RestoreConfigResponse:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_RestoreConfigResponse():base(138) // assign proper internal event message id
+    public ASECfg_RestoreConfigResponse():base(GenericEventMessageType.ASECfg_RestoreConfigurationResponse) // assign proper internal event message id
     {
       // generated constructor
     }
-    public ASECfg_RestoreConfigResponse(bool data):base(138)
+    public ASECfg_RestoreConfigResponse(bool data):base(GenericEventMessageType.ASECfg_RestoreConfigurationResponse)
     {
       // automatically generated constructor
       Status=data;

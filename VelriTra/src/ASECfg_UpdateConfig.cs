@@ -7,7 +7,7 @@ namespace VelriTra
 
   public class ASECfg_UpdateConfig:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_UpdateConfig():base(130) // assign proper internal event message id
+    public ASECfg_UpdateConfig():base(GenericEventMessageType.ASECfg_UpdateConfiguration) // assign proper internal event message id
     {
       // generated constructor
       ModuleId = string.Empty; // assign default values to all fields

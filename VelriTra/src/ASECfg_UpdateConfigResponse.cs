@@ -7,11 +7,11 @@ namespace VelriTra
 
   public class ASECfg_UpdateConfigResponse:GenericEventMessageObject // create message derived from event base
   {
-    public ASECfg_UpdateConfigResponse():base(131) // assign proper internal event message id
+    public ASECfg_UpdateConfigResponse():base(GenericEventMessageType.ASECfg_UpdateConfigurationResponse) // assign proper internal event message id
     {
       // generated constructor
     }
-    public ASECfg_UpdateConfigResponse(bool data):base(131)
+    public ASECfg_UpdateConfigResponse(bool data):base(GenericEventMessageType.ASECfg_UpdateConfigurationResponse)
     {
       // automatically generated constructor
       Status=data;

@@ -8,7 +8,7 @@ namespace VelriTra
     {
         // Object constructor
         public ASECsp_GetAvailableBundleSetups()
-            : base(779)
+            : base(GenericEventMessageType.ASECsp_GetAvailableBundleSetups)
         {
         }
     }

@@ -15,7 +15,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASECsp_InitMeasurementUnit()
-			: base( 768 )
+			: base( GenericEventMessageType.ASECsp_InitMeasurementUnit )
 		{
 		}
 

@@ -14,7 +14,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASECsp_MeasureComplete()
-			: base( 773 )
+			: base( GenericEventMessageType.ASECsp_MeasureComplete )
 		{
 		}
 

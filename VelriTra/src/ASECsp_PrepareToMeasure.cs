@@ -16,11 +16,11 @@ namespace VelriTra
 		private string prvTransactionID = "";
 
 		#region Object Lifetime
-		public ASECsp_PrepareToMeasure() : base( 769 )
+		public ASECsp_PrepareToMeasure() : base( GenericEventMessageType.ASECsp_PrepareToMeasure )
 		{
 		}
 		public ASECsp_PrepareToMeasure( string setupid )
-			: base( 769, setupid )
+			: base( GenericEventMessageType.ASECsp_PrepareToMeasure, setupid )
 		{
 		}
 

@@ -15,7 +15,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASECsp_StartMeasurement()
-			: base( 770 )
+			: base( GenericEventMessageType.ASECsp_StartMeasurement )
 		{
 		}
 

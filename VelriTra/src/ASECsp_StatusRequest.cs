@@ -10,7 +10,7 @@ namespace VelriTra
 	{
 
 		#region Object Lifetime
-		public ASECsp_StatusRequest() : base( 777 ) { }
+		public ASECsp_StatusRequest() : base( GenericEventMessageType.ASECsp_StatusRequest ) { }
 		#endregion
 
 	}

@@ -15,7 +15,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASECsp_StopProcess()
-			: base( 776 )
+			: base( GenericEventMessageType.ASECsp_StopProcess )
 		{
 		}
 

@@ -13,7 +13,7 @@ namespace VelriTra
 
         // Object constructor
         public ASEMea_AvailableBundleSetups()
-            : base(648)
+            : base(GenericEventMessageType.ASEMea_AvailableBundleSetups)
         {
         }
 

@@ -18,12 +18,12 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_CalibrationProgramRequest()
-			: base( 644 )
+			: base( GenericEventMessageType.ASEMea_CalibrationProgramRequest )
 		{
 		}
 
 		public ASEMea_CalibrationProgramRequest( string calibrationname )
-			: base( 644 )
+			: base( GenericEventMessageType.ASEMea_CalibrationProgramRequest )
 		{
 			CalibrationName = calibrationname;
 		}

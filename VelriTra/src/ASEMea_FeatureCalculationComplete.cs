@@ -5,7 +5,7 @@ namespace VelriTra {
       private string prvTransactionID = "";
       private string prvSerialNumber = "";
 
-      public ASEMea_FeatureCalculationComplete() : base(649) { }
+      public ASEMea_FeatureCalculationComplete() : base(GenericEventMessageType.ASEMea_FeatureCalculationComplete) { }
 
       public string TransactionID {
          get {

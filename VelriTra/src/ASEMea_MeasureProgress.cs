@@ -21,7 +21,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_MeasureProgress()
-			: base( 647 )
+			: base( GenericEventMessageType.ASEMea_MeasureProgress )
 		{
 		}
 

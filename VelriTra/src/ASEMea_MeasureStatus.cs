@@ -16,7 +16,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_MeasureStatus()
-			: base( 646 )
+			: base( GenericEventMessageType.ASEMea_MeasureStatus )
 		{
 		}
 

@@ -15,7 +15,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_MeasurementComponentReady()
-			: base( 640 )
+			: base( GenericEventMessageType.ASEMea_MeasurementComponentReady )
 		{
 		}
 

@@ -16,7 +16,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_MeasurementReadyToStart()
-			: base( 645 )
+			: base( GenericEventMessageType.ASEMea_MeasurementReadyToStart )
 		{
 		}
 

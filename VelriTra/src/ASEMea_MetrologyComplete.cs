@@ -17,12 +17,12 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_MetrologyComplete()
-			: base( 643 )
+			: base( GenericEventMessageType.ASEMea_MetrologyComplete )
 		{
 		}
 
 		public ASEMea_MetrologyComplete( string resultfilepath )
-			: base( 643 )
+			: base( GenericEventMessageType.ASEMea_MetrologyComplete )
 		{
 			ResultsFilePath = resultfilepath;
 		}

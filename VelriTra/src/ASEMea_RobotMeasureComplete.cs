@@ -15,7 +15,7 @@ namespace VelriTra
 
 		#region Object Lifetime
 		public ASEMea_RobotMeasureComplete()
-			: base( 642 )
+			: base( GenericEventMessageType.ASEMea_RobotMeasureComplete )
 		{
 		}
 

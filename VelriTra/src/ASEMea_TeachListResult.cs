@@ -8,12 +8,12 @@ namespace VelriTra
         string prvTransactionID = "";
 
         public ASEMea_TeachListResult ()
-            : base (641)
+            : base (GenericEventMessageType.ASEMea_TeachListResult)
         {
         }
 
         public ASEMea_TeachListResult (PartProgramCollection list)
-            : base (641)
+            : base (GenericEventMessageType.ASEMea_TeachListResult)
         {
             TeachList = list;
         }

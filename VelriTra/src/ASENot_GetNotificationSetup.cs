@@ -2,7 +2,7 @@ namespace VelriTra
 {
     public class ASENot_GetNotificationSetup : GenericEventMessageObject
     {
-        public ASENot_GetNotificationSetup() : base(386)
+        public ASENot_GetNotificationSetup() : base(GenericEventMessageType.ASENot_GetNotificationSetup)
         {
         }
     }

@@ -6,7 +6,7 @@ namespace VelriTra
     public class ASENot_NotificationSetup : GenericEventMessageObject
     {
         public ASENot_NotificationSetup()
-            : base(387)
+            : base(GenericEventMessageType.ASENot_NotificationSetup)
         {
             NotificationSetup = new NotificationCollection();
         }

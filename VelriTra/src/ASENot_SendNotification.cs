@@ -10,11 +10,11 @@ namespace VelriTra
     public class ASENot_SendNotification : GenericEventMessageObject
     {
         /// <summary>
-        /// 384 is passed to the GenericEventMessageObject constructor; both strings start empty
-        /// rather than null.
+        /// ASENot_SendNotification is passed to the GenericEventMessageObject constructor; both
+        /// strings start empty rather than null.
         /// </summary>
         public ASENot_SendNotification ()
-            : base (384)
+            : base (GenericEventMessageType.ASENot_SendNotification)
         {
             this.NotificationID = "";
             this.Message = "";

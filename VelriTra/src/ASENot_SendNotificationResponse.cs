@@ -4,11 +4,11 @@ namespace VelriTra
 {
     public class ASENot_SendNotificationResponse : GenericEventMessageObject
     {
-        public ASENot_SendNotificationResponse() : base(385)
+        public ASENot_SendNotificationResponse() : base(GenericEventMessageType.ASENot_SendNotificationResponse)
         {
         }
 
-        public ASENot_SendNotificationResponse( bool data ) : base(385)
+        public ASENot_SendNotificationResponse( bool data ) : base(GenericEventMessageType.ASENot_SendNotificationResponse)
         {
             Status = data;
         }

@@ -8,9 +8,9 @@ namespace VelriTra
         private string prvBodyID = "";
         private uint prvTimeToMeasure = 0;
 
-        public ASEPlc_BodyMovingIntoCell() : base(513) {}
+        public ASEPlc_BodyMovingIntoCell() : base(GenericEventMessageType.ASEPlc_MovingBodyIntoCell) {}
 
-        public ASEPlc_BodyMovingIntoCell( string bodyid, uint timetomeasure ) : base(513) 
+        public ASEPlc_BodyMovingIntoCell( string bodyid, uint timetomeasure ) : base(GenericEventMessageType.ASEPlc_MovingBodyIntoCell) 
         {
             BodyID = bodyid; TimeToMeasure = timetomeasure;
         }

@@ -2,6 +2,6 @@ namespace VelriTra
 {
     public class ASEPlc_BodyMovingOutOfCell : GenericEventMessageObject
     {
-        public ASEPlc_BodyMovingOutOfCell() : base(515) {}
+        public ASEPlc_BodyMovingOutOfCell() : base(GenericEventMessageType.ASEPlc_BodyMovingOutOfCell) {}
     }
 }

@@ -2,6 +2,6 @@ namespace VelriTra
 {
     public class ASEPlc_BodyReadyForMeasure : GenericEventMessageObject
     {
-        public ASEPlc_BodyReadyForMeasure() : base(514) {}
+        public ASEPlc_BodyReadyForMeasure() : base(GenericEventMessageType.ASEPlc_BodyReadyForMeasure) {}
     }
 }

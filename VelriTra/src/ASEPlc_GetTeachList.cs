@@ -2,6 +2,6 @@ namespace VelriTra
 {
     public class ASEPlc_GetTeachList : GenericEventMessageObject
     {
-        public ASEPlc_GetTeachList() : base(516) {}
+        public ASEPlc_GetTeachList() : base(GenericEventMessageType.ASEPlc_GetTeachList) {}
     }
 }

@@ -2,7 +2,7 @@ namespace VelriTra
 {
     public class ASEPlc_SetupToExecuteNext : ASEBaseSetupToExecuteNext
     {
-        public ASEPlc_SetupToExecuteNext() : base(517) {}
-        public ASEPlc_SetupToExecuteNext( string setupid ) : base(517, setupid ) {} 
+        public ASEPlc_SetupToExecuteNext() : base(GenericEventMessageType.ASEPlc_SetupToExecuteNext) {}
+        public ASEPlc_SetupToExecuteNext( string setupid ) : base(GenericEventMessageType.ASEPlc_SetupToExecuteNext, setupid ) {} 
     }
 }

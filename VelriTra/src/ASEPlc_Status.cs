@@ -2,7 +2,7 @@ namespace VelriTra
 {
     public class ASEPlc_Status : ASBasePortSettingsEvent
     {
-        public ASEPlc_Status() : base(512) {}
-        public ASEPlc_Status(string ioname, ASDataType.DataType valuetype, string value) : base(512, ioname, valuetype, value) { }
+        public ASEPlc_Status() : base(GenericEventMessageType.ASEPlc_Status) {}
+        public ASEPlc_Status(string ioname, ASDataType.DataType valuetype, string value) : base(GenericEventMessageType.ASEPlc_Status, ioname, valuetype, value) { }
     }
 }

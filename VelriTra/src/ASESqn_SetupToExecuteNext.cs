@@ -6,9 +6,9 @@ namespace VelriTra
     {
         string prvTransactionID = "";
 
-        public ASESqn_SetupToExecuteNext() : base(897) {}
+        public ASESqn_SetupToExecuteNext() : base(GenericEventMessageType.ASESqn_SetupToExecuteNext) {}
 
-        public ASESqn_SetupToExecuteNext( string setupid ) : base(897, setupid ) {}
+        public ASESqn_SetupToExecuteNext( string setupid ) : base(GenericEventMessageType.ASESqn_SetupToExecuteNext, setupid ) {}
 
         public string TransactionID
         {

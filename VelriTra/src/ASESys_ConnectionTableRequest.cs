@@ -6,6 +6,6 @@ namespace VelriTra
     public class ASESys_ConnectionTableRequest:GenericEventMessageObject 
     {
       
-      public ASESys_ConnectionTableRequest() : base(5, "") {}
+      public ASESys_ConnectionTableRequest() : base(GenericEventMessageType.ASESys_ConnectionTableRequest, "") {}
     }
 }

@@ -8,7 +8,7 @@ namespace VelriTra
     {
       private ASConnectionEntryCollection prvConnections=new ASConnectionEntryCollection ();
       
-      public ASESys_ConnectionTableResponse () : base (6, "") {}
+      public ASESys_ConnectionTableResponse () : base (GenericEventMessageType.ASESys_ConnectionTableResponse, "") {}
 
       public ASConnectionEntryCollection Connections {
          get {

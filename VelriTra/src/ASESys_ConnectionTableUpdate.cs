@@ -7,7 +7,7 @@ namespace VelriTra
     {
       private ASConnectionEntryCollection prvConnections=new ASConnectionEntryCollection ();
       
-      public ASESys_ConnectionTableUpdate () : base (7, "") {}
+      public ASESys_ConnectionTableUpdate () : base (GenericEventMessageType.ASESys_ConnectionTableUpdate, "") {}
 
       public ASConnectionEntryCollection Connections {
          get {

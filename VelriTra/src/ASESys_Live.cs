@@ -6,13 +6,13 @@ namespace VelriTra {
       private int prvState=0;
       private string prvErrorCode="";
 
-      public ASESys_Live() : base(258) {
+      public ASESys_Live() : base(GenericEventMessageType.ASESys_Live) {
       }
 
-      public ASESys_Live(int state) : base(258) {
+      public ASESys_Live(int state) : base(GenericEventMessageType.ASESys_Live) {
          prvState=state;
       }
-      public ASESys_Live(int state, string errorcode) : base(258) {
+      public ASESys_Live(int state, string errorcode) : base(GenericEventMessageType.ASESys_Live) {
          prvState=state;
          ErrorCode=errorcode;
       }

@@ -12,7 +12,7 @@ namespace VelriTra {
 
 
 
-      public ASESys_MessageFormatError() : base(9) {
+      public ASESys_MessageFormatError() : base(GenericEventMessageType.ASESys_MessageFormatError) {
       
       }
 

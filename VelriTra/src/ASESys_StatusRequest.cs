@@ -6,10 +6,10 @@ namespace VelriTra {
    public class ASESys_StatusRequest : GenericEventMessageObject {
       private int prvState=0;
 
-      public ASESys_StatusRequest() : base(259) {
+      public ASESys_StatusRequest() : base(GenericEventMessageType.ASESys_StatusRequest) {
       }
       public ASESys_StatusRequest(int state)
-         : base(259) {
+         : base(GenericEventMessageType.ASESys_StatusRequest) {
          prvState=state;
       }
       public int State {

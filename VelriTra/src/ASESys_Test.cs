@@ -7,7 +7,7 @@ namespace VelriTra {
       private XMLAwareEventCollection<string> prvText=new XMLAwareEventCollection<string> ();
 
 
-      public ASESys_Test() : base(8) {
+      public ASESys_Test() : base(GenericEventMessageType.ASESys_Test) {
       }
       public XMLAwareEventCollection<string> Text {
          get {

@@ -4,7 +4,7 @@ namespace VelriTra
 {
     public class ASETrn_CloseTransaction : GenericEventMessageObject
     {
-        public ASETrn_CloseTransaction() : base((int)GenericEventMessageType.ASETrn_CloseTransaction) { }
+        public ASETrn_CloseTransaction() : base(GenericEventMessageType.ASETrn_CloseTransaction) { }
 
         private string prvTransactionID = "";
         public string TransactionID

@@ -5,7 +5,7 @@ namespace VelriTra
 {
     public class ASETrn_CloseTransactionResponse : GenericEventMessageObject
     {
-        public ASETrn_CloseTransactionResponse() : base((int)GenericEventMessageType.ASETrn_CloseTransactionResponse) { }
+        public ASETrn_CloseTransactionResponse() : base(GenericEventMessageType.ASETrn_CloseTransactionResponse) { }
 
         private string prvTransactionID = "";
         public string TransactionID

@@ -2,6 +2,6 @@ namespace VelriTra
 {
     public class ASETrn_CreateTransaction : GenericEventMessageObject
     {
-        public ASETrn_CreateTransaction() : base((int)GenericEventMessageType.ASETrn_CreateTransaction) { }
+        public ASETrn_CreateTransaction() : base(GenericEventMessageType.ASETrn_CreateTransaction) { }
     }
 }

@@ -5,7 +5,7 @@ namespace VelriTra
 {
     public class ASETrn_CreateTransactionResponse: GenericEventMessageObject
     {
-        public ASETrn_CreateTransactionResponse() : base((int)GenericEventMessageType.ASETrn_CreateTransactionResponse) { }
+        public ASETrn_CreateTransactionResponse() : base(GenericEventMessageType.ASETrn_CreateTransactionResponse) { }
 
         private string prvTransactionID = "";
         public string TransactionID

@@ -4,7 +4,7 @@ namespace VelriTra
 {
     public class ASETrn_TransactionClosed : GenericEventMessageObject
     {
-        public ASETrn_TransactionClosed() : base((int)GenericEventMessageType.ASETrn_TransactionClosed) { }
+        public ASETrn_TransactionClosed() : base(GenericEventMessageType.ASETrn_TransactionClosed) { }
 
         private string prvTransactionID = "";
         public string TransactionID

@@ -4,7 +4,7 @@ namespace VelriTra
 {
     public class ASETrn_UpdateDetails : GenericEventMessageObject
     {
-        public ASETrn_UpdateDetails() : base((int)GenericEventMessageType.ASETrn_UpdateDetails) { }
+        public ASETrn_UpdateDetails() : base(GenericEventMessageType.ASETrn_UpdateDetails) { }
 
         private string prvTransactionID = "";
         public string TransactionID

@@ -47,7 +47,7 @@ namespace VelriTra
         tempError.SourceEventID=eventmessageid;
         tempError.SourceMessageType="";
         tempError.ErrorMessage="Message was not registered in system.";
-        tempError.DLLID="B27E40F0014D43A5BBE8482D28147AA0";
+        tempError.DLLID = GenericEventMessageType.SystemUniqueID;
           // return error message object instead
         return tempError; 
       }
@@ -71,7 +71,7 @@ namespace VelriTra
         tempError.SourceEventID = eventmessageid;
         tempError.SourceMessageType = eventmessagetype.ToString();
         tempError.ErrorMessage = e.Message;
-        tempError.DLLID = "B27E40F0014D43A5BBE8482D28147AA0";
+        tempError.DLLID = GenericEventMessageType.SystemUniqueID;
         // return error message object instead
         return tempError;
       }

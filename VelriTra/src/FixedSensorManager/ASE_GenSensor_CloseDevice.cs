@@ -7,10 +7,10 @@ public class ASE_GenSensor_CloseDevice : GenericEventMessageObject
     private string prvSensorID = "";
 
     /// <summary>   Constructor. </summary>
-    public ASE_GenSensor_CloseDevice() : base((int)GenericEventMessageType.ASE_GenSensor_CloseDevice) { }
+    public ASE_GenSensor_CloseDevice() : base(GenericEventMessageType.ASE_GenSensor_CloseDevice) { }
     /// <summary>   Constructor. </summary>
     /// <param name="sensorid"> The sensorid. </param>
-    public ASE_GenSensor_CloseDevice(string sensorid) : base((int)GenericEventMessageType.ASE_GenSensor_CloseDevice) { SensorID = sensorid; }
+    public ASE_GenSensor_CloseDevice(string sensorid) : base(GenericEventMessageType.ASE_GenSensor_CloseDevice) { SensorID = sensorid; }
 
     /// <summary>   Gets or sets the identifier of the sensor. </summary>
     /// <value> The identifier of the sensor. </value>

@@ -11,10 +11,10 @@ public class ASE_GenSensor_DeviceData : GenericEventMessageObject
     private string prvData = "";
 
     /// <summary>   Constructor. </summary>
-    public ASE_GenSensor_DeviceData() : base((int)GenericEventMessageType.ASE_GenSensor_DeviceData) { }
+    public ASE_GenSensor_DeviceData() : base(GenericEventMessageType.ASE_GenSensor_DeviceData) { }
     /// <summary>   Constructor. </summary>
     /// <param name="sensorid"> The sensorid. </param>
-    public ASE_GenSensor_DeviceData(string sensorid) : base((int)GenericEventMessageType.ASE_GenSensor_DeviceData) { SensorID = sensorid; }
+    public ASE_GenSensor_DeviceData(string sensorid) : base(GenericEventMessageType.ASE_GenSensor_DeviceData) { SensorID = sensorid; }
 
 #pragma warning disable S1643
     /// <summary>   Gets or sets the identifier of the sensor. </summary>

@@ -7,10 +7,10 @@ public class ASE_GenSensor_InitDevice : GenericEventMessageObject
     private string prvSensorID = "";
 
     /// <summary>   Constructor. </summary>
-    public ASE_GenSensor_InitDevice() : base((int)GenericEventMessageType.ASE_GenSensor_InitDevice) { }
+    public ASE_GenSensor_InitDevice() : base(GenericEventMessageType.ASE_GenSensor_InitDevice) { }
     /// <summary>   Constructor. </summary>
     /// <param name="sensorid"> The sensorid. </param>
-    public ASE_GenSensor_InitDevice(string sensorid) : base((int)GenericEventMessageType.ASE_GenSensor_InitDevice) { SensorID = sensorid; }
+    public ASE_GenSensor_InitDevice(string sensorid) : base(GenericEventMessageType.ASE_GenSensor_InitDevice) { SensorID = sensorid; }
 
 #pragma warning disable S1643
     /// <summary>   Gets or sets the identifier of the sensor. </summary>

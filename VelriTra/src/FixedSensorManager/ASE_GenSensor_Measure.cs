@@ -10,10 +10,10 @@ public class ASE_GenSensor_Measure : GenericEventMessageObject
     private string prvTransactionID = "";
 
     /// <summary>   Constructor. </summary>
-    public ASE_GenSensor_Measure() : base((int)GenericEventMessageType.ASE_GenSensor_Measure) { }
+    public ASE_GenSensor_Measure() : base(GenericEventMessageType.ASE_GenSensor_Measure) { }
     /// <summary>   Constructor. </summary>
     /// <param name="sensorid"> The sensorid. </param>
-    public ASE_GenSensor_Measure(string sensorid) : base((int)GenericEventMessageType.ASE_GenSensor_Measure)
+    public ASE_GenSensor_Measure(string sensorid) : base(GenericEventMessageType.ASE_GenSensor_Measure)
     {
         SensorID = sensorid;
     }

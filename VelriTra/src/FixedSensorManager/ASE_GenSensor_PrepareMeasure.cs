@@ -11,10 +11,10 @@ public class ASE_GenSensor_PrepareMeasure : GenericEventMessageObject
     private string prvTransactionID = "";
 
     /// <summary>   Constructor. </summary>
-    public ASE_GenSensor_PrepareMeasure() : base((int)GenericEventMessageType.ASE_GenSensor_PrepareMeasure) { }
+    public ASE_GenSensor_PrepareMeasure() : base(GenericEventMessageType.ASE_GenSensor_PrepareMeasure) { }
     /// <summary>   Constructor. </summary>
     /// <param name="sensorid"> The sensorid. </param>
-    public ASE_GenSensor_PrepareMeasure(string sensorid) : base((int)GenericEventMessageType.ASE_GenSensor_PrepareMeasure)
+    public ASE_GenSensor_PrepareMeasure(string sensorid) : base(GenericEventMessageType.ASE_GenSensor_PrepareMeasure)
     {
         SensorID = sensorid;
     }
