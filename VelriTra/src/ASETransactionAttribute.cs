@@ -113,7 +113,7 @@ namespace VelriTra
         {
             string retVal = "";
             retVal += XMLFieldConversions.ConvertToXML("AttributeName", AttributeName);
-            retVal += XMLFieldConversions.ConvertToXML("AttributeType", (Enum)AttributeType);
+            retVal += XMLFieldConversions.ConvertToXML("AttributeType", AttributeType);
             retVal += XMLFieldConversions.ConvertToXML("AttributeValue", AttributeValue);
             return retVal;
         }

@@ -18,11 +18,11 @@ namespace VelriTra
             }
         }
 
-        private bool _suvvess = false;
+        private bool _success = false;
         public bool Success
         {
-            get { return _suvvess; }
-            set { _suvvess = value; }
+            get { return _success; }
+            set { _success = value; }
         }
 
         private string _errorDetails = "";

@@ -221,7 +221,7 @@ namespace VelriTra
             string RetVal = "";
             // Casting to Enum gives the argument the static type Enum, which controls which
             // ConvertToXML overload the compiler binds to.
-            RetVal += XMLFieldConversions.ConvertToXML("BundleType", (Enum)BundleType);
+            RetVal += XMLFieldConversions.ConvertToXML("BundleType", BundleType);
             RetVal += XMLFieldConversions.ConvertToXML("BundleSetupName", BundleSetupName);
             RetVal += XMLFieldConversions.ConvertToXML("ProjectName", ProjectName);
             RetVal += XMLFieldConversions.ConvertToXML("PartName", PartName);

@@ -638,7 +638,7 @@ public class XMLAwareConversions
         if (value.GetType() == typeof(System.Guid))
             return ConvertToXML(name, (System.Guid)value);
         if (value.GetType() == typeof(ASDataType))
-            return ConvertToXML(name, (System.Enum)((ASDataType)value).Type);
+            return ConvertToXML(name, ((ASDataType)value).Type);
 
         obj = value as IXMLAware;
         if (obj != null)

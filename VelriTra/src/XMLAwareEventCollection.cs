@@ -148,9 +148,9 @@ namespace VelriTra
                                 {
                                     this.Add(_tValue);
                                 }
-                                catch (Exception ex2)
+                                catch (Exception ex)
                                 {
-                                    SetXMLErrorDescription("Unable to add entry to list for collection " + this.GetType().Name + " : " + ex2.Message);
+                                    SetXMLErrorDescription("Unable to add entry to list for collection " + this.GetType().Name + " : " + ex.Message);
                                     return false;
                                 }
                             }

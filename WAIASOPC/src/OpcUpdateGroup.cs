@@ -101,8 +101,6 @@ namespace WAIASOPC
 
         public Boolean SetActive()
         {
-            Boolean retVal = false;
-
             try
             {
                 if (m_connected && !m_active)
@@ -140,13 +138,11 @@ namespace WAIASOPC
 
             }
 
-            return retVal = m_active;
+            return m_active;
         }
 
         public Boolean SetInactive()
         {
-            Boolean retVal = false;
-
             if (m_active)
             {
                 try
@@ -159,7 +155,7 @@ namespace WAIASOPC
                 }
             }
 
-            return retVal = !m_active;
+            return !m_active;
         }
 
         public Boolean CloseGroup()
